@@ -35,6 +35,10 @@ static void PrintQuests(ResponseObjectHandler response)
         {
             Console.Write(", reward " + reward.rewardAmount + " " + reward.rewardType);
         }
+        foreach (var subQuest in quest.subQuests ?? new Quest.SubQuest[0])
+        {
+            Console.Write(", " + subQuest.description + " (" + subQuest.valueObjectives.Length + " objectives)");
+        }
         Console.WriteLine();
     }
 }

@@ -51,11 +51,12 @@ public class ServerObjectTests
     }
 
     [Fact]
-    public void SubQuestReadsItsValueObjectives()
+    public void QuestReadsItsSubQuestsAndTheirValueObjectives()
     {
-        var subQuest = new Quest.SubQuest();
-        subQuest.ReadJson(JsonDocument.Parse(
-            "{\"description\":\"Win\",\"values_objectives\":[{\"comparator\":\">=\",\"value\":3,\"accumulates\":true}]}").RootElement);
+        var quest = new Quest();
+        quest.ReadJson(JsonDocument.Parse(
+            "{\"sub_quests\":[{\"description\":\"Win\",\"values_objectives\":[{\"comparator\":\">=\",\"value\":3,\"accumulates\":true}]}]}").RootElement);
+        var subQuest = quest.subQuests[0];
         Assert.Equal("Win", subQuest.description);
         Assert.Equal(3, subQuest.valueObjectives[0].objectValue);
         Assert.Equal(">=", subQuest.valueObjectives[0].comparator);

@@ -11,6 +11,7 @@ namespace LanneVik
 			// Each mapping ties a server JSON key to the field chosen by the lambda. Renaming a
 			// field is harmless, but changing a key string breaks the match.
 			base.AddMapping<string>("name", () => this.name, false);
+			base.AddMapping<Quest.SubQuest[]>("sub_quests", () => this.subQuests, false);
 			base.AddMapping<Quest.Reward[]>("rewards", () => this.rewards, false);
 		}
 

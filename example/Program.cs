@@ -37,7 +37,7 @@ static void PrintQuests(ResponseObjectHandler response)
         }
         foreach (var subQuest in quest.subQuests ?? new Quest.SubQuest[0])
         {
-            Console.Write(", " + subQuest.description + " (" + subQuest.valueObjectives.Length + " objectives)");
+            Console.Write(", " + subQuest.description + " (" + (subQuest.valueObjectives ?? new Quest.ValueObjective[0]).Length + " objectives)");
         }
         Console.WriteLine();
     }

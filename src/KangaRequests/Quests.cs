@@ -35,12 +35,10 @@ namespace KangaRequests
             options.UpdateArgs(request.requestData.args);
 
             // --Queue the Request
-            var requestGroupId = options.requestGroupId;
-
             // The request is only queued here, not sent, so any callback fires later. A
             // requestGroupId lets it be sent together with other queued requests, and cacheTimeOut
             // bounds how long the disk-cached reply is used.
-            Kanga.Server.Instance.QueueRequest(request, requestGroupId, errorCallback, successCallback, cacheCallback, options.cacheTimeOut);
+            Kanga.Server.Instance.QueueRequest(request, options.requestGroupId, errorCallback, successCallback, cacheCallback, options.cacheTimeOut);
         }
 
 

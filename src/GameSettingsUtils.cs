@@ -6,7 +6,7 @@ using Core.Localisation;
 
 public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
 {
-    static long m_timeSinceLastRewardAd = 0;
+    static long m_lastRewardAdTime = 0;
 
 
     public const string INTERSTITIAL_BEFORE_GAME_OVER_POPUP = "interstitial_before_game_over_popup";
@@ -27,7 +27,7 @@ public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
     
     public const string GAMES_SINCE_LAST_INTERSTITIAL = "games_since_last_interstitial";
 
-    private static long m_timeSinceLastInterstitial = 0;
+    private static long m_lastInterstitialTime = 0;
 
     protected override void Init()
     {
@@ -49,7 +49,7 @@ public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
 
     public static void SetInterstialTimeGame()
     {
-        m_timeSinceLastInterstitial = Date.GetEpochTimeMills();
+        m_lastInterstitialTime = Date.GetEpochTimeMills();
     }
 
     public bool CanShowAnyInterstitial()
@@ -70,9 +70,9 @@ public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
         
         // Both "last shown" times start at 0, so until an ad is shown the cooldown checks compare
         // against the whole epoch time and pass.
-        bool isOutOfRewardAdCoolDown = (timeNow - m_timeSinceLastRewardAd) > adsSettings.rewardAdsInterstitialCoolDown;
+        bool isOutOfRewardAdCoolDown = (timeNow - m_lastRewardAdTime) > adsSettings.rewardAdsInterstitialCoolDown;
 
-        bool isOutOfInterstitialCoolDown = (timeNow - m_timeSinceLastInterstitial) > adsSettings.interstitialGlobalCoolDown;
+        bool isOutOfInterstitialCoolDown = (timeNow - m_lastInterstitialTime) > adsSettings.interstitialGlobalCoolDown;
         
         // Every launch must pass interstitialStartDelay; only the first boot (numberOfPlays of 1
         // or less) must also pass firstTimeInterstitialStartDelay.
@@ -81,7 +81,7 @@ public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
 
         bool isPassedMinimumGameCount = gamesSinceLastInterstitial >= adsSettings.minGamesBetweenInterstitials;
 
-        bool isPassedMinimumTimeBetween = (timeNow - m_timeSinceLastInterstitial) > adsSettings.minTimeBetweenGameInterstitial;
+        bool isPassedMinimumTimeBetween = (timeNow - m_lastInterstitialTime) > adsSettings.minTimeBetweenGameInterstitial;
 
         bool canShowInterstitial = isPassedStartDelay
                                    && isPassedMinimumGameCount
@@ -151,6 +151,6 @@ public class GameSettingsUtils : MonoSingleton<GameSettingsUtils>
 
     public void UpdateLastRewardAdTime()
     {
-        m_timeSinceLastRewardAd = Date.GetEpochTimeMills();
+        m_lastRewardAdTime = Date.GetEpochTimeMills();
     }
 }
